@@ -8,7 +8,7 @@ public class gBanner : MonoBehaviour
 	public string gamePackageName;
 	public string gameAccountName; 
 	public Image uiBannerImg;
-	private string bannerServerURL = "http://203.0.113.10/banners/";			
+	public string bannerServerURL = "http://203.0.113.10/banners/";			
 	public string bannerAppURL 	   = string.Empty;
 
 	// Use this for initialization
