@@ -47,7 +47,7 @@ foreach (string game in new[] { "com.example.unknown", "com.example.game" }) {
 	banner.gamePackageName = game;
 	banner.bannerServerURL = args.Length > 0 ? args[0] : "http://127.0.0.1:8000/banners/";
 	banner.SendMessage("Start");
-	Console.WriteLine($"banner of {game} shown: {banner.canvasBanner.enabled}, {banner.uiBannerImg.sprite?.texture.width ?? 0} px wide");
+	Console.WriteLine($"banner of {game} shown: {banner.canvasBanner.enabled}, pivot x {banner.uiBannerImg.sprite?.pivot.x ?? 0}");
 	if (!banner.canvasBanner.enabled) continue;
 	banner.BtnBanner();
 	Console.WriteLine($"banner of {game} shown: {banner.canvasBanner.enabled}");

@@ -36,8 +36,8 @@ public class gBanner : MonoBehaviour
 		Debug.Log(bannerAppURL);
 		WWW www = new WWW(bannerServerURL+"img/"+bannerId.ToString()+".png");
 		yield return www;
-		// Sprite pivot is given in pixels here, half the texture width and height.
-		uiBannerImg.sprite = Sprite.Create(www.texture as Texture2D,new Rect(0,0,www.texture.width,www.texture.height), new Vector2(www.texture.width/2,www.texture.height/2));
+		Texture2D texture = www.texture;
+		uiBannerImg.sprite = Sprite.Create(texture,new Rect(0,0,texture.width,texture.height), new Vector2(0.5f,0.5f));
 		canvasBanner.enabled = true;
 		Debug.LogError("END BANNER");
 	}

@@ -120,12 +120,14 @@ public static class Input {
 }
 
 public class WaitForSeconds { public WaitForSeconds (float seconds) { } }
-public struct Rect { public Rect (float x, float y, float width, float height) { } }
+public record struct Rect (float x, float y, float width, float height);
 public class Texture2D : Object { public int width, height; }
 
 public class Sprite : Object {
 	public Texture2D texture;
-	public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot) => new() { texture = texture };
+	public Vector2 pivot;
+	// Pivot: in parts of the rect, out in pixels.
+	public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot) => new() { texture = texture, pivot = new(pivot.x * rect.width, pivot.y * rect.height) };
 }
 
 // Fetches the URL at once; a failed fetch gives an empty body.

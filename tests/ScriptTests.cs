@@ -38,8 +38,8 @@ public class ScriptTests {
 	[Fact]
 	public void BannerShowsFromTheServerAndItsButtonOpensTheLink () {
 		// img/1.png is 2 pixels wide, img/2.png 3.
-		int id = Lines("banner of com.example.game shown: True, ") == "2 px wide" ? 1 : 2;
-		Assert.Equal($"com.example.unknown shown: False, 0 px wide | com.example.game shown: True, {id + 1} px wide | com.example.game shown: False", Lines("banner of "));
+		int id = Lines("banner of com.example.game shown: True, ") == "pivot x 1" ? 1 : 2;
+		Assert.Equal($"com.example.unknown shown: False, pivot x 0 | com.example.game shown: True, pivot x {(id + 1) / 2f} | com.example.game shown: False", Lines("banner of "));
 		Assert.Equal("market://details?id=" + File.ReadAllText(BannerServer + $"link/{id}.txt").Trim(), Lines("Open "));
 	}
 }
