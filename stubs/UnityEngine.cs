@@ -124,10 +124,9 @@ public record struct Rect (float x, float y, float width, float height);
 public class Texture2D : Object { public int width, height; }
 
 public class Sprite : Object {
-	public Texture2D texture;
 	public Vector2 pivot;
 	// Pivot: in parts of the rect, out in pixels.
-	public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot) => new() { texture = texture, pivot = new(pivot.x * rect.width, pivot.y * rect.height) };
+	public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot) => new() { pivot = new(pivot.x * rect.width, pivot.y * rect.height) };
 }
 
 // Fetches the URL at once; a failed fetch gives an empty body.
