@@ -23,13 +23,13 @@ public class gBanner : MonoBehaviour
 		yield return wwwBanId; 
 		Debug.LogError(wwwBanId.text);
 
-		string tmp_linkStr = wwwBanId.text;
+		string configText = wwwBanId.text;
 		// An empty reply ends the coroutine with the banner left hidden.
-		if(string.IsNullOrEmpty(tmp_linkStr)) yield break;
+		if(string.IsNullOrEmpty(configText)) yield break;
 		// One random character of the config text is chosen and must parse as a digit to become
 		// the banner id.
-		if(!int.TryParse(""+tmp_linkStr[Random.Range(0,tmp_linkStr.Length)]+" ", out bannerId)) yield break;
-		Debug.Log(tmp_linkStr); 
+		if(!int.TryParse(""+configText[Random.Range(0,configText.Length)]+" ", out bannerId)) yield break;
+		Debug.Log(configText); 
 		WWW wwwLinkId	   = new WWW(bannerServerURL+"link/"+bannerId.ToString()+".txt");
 		yield return wwwLinkId;
 		bannerAppURL = wwwLinkId.text;
