@@ -28,7 +28,7 @@ public class gBanner : MonoBehaviour
 		if(string.IsNullOrEmpty(configText)) yield break;
 		// One random character of the config text is chosen and must parse as a digit to become
 		// the banner id.
-		if(!int.TryParse(""+configText[Random.Range(0,configText.Length)]+" ", out bannerId)) yield break;
+		if(!int.TryParse(configText[Random.Range(0,configText.Length)].ToString(), out bannerId)) yield break;
 		Debug.Log(configText); 
 		WWW wwwLinkId	   = new WWW(bannerServerURL+"link/"+bannerId.ToString()+".txt");
 		yield return wwwLinkId;
